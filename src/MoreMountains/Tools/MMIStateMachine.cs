@@ -3,6 +3,14 @@ using System;
 namespace MoreMountains.Tools
 {	
 	/// <summary>
+	/// The interface every state machine implements
+	/// </summary>
+	public interface MMIStateMachine
+	{
+		bool TriggerEvents { get; set; }
+	}
+
+	/// <summary>
 	/// Event sent whenever the state of the follower changes
 	/// </summary>
 	public struct MMStateChangeEvent<T> where T : struct, IComparable, IConvertible, IFormattable

@@ -1,0 +1,13 @@
+// Stand-in for the game engine: a box-shaped collider centred on its object.
+namespace UnityEngine
+{
+	public class BoxCollider : Collider
+	{
+		public Vector3 size = Vector3.one;
+
+		public Bounds bounds
+		{
+			get { return new Bounds(transform.position, size); }
+		}
+	}
+}
