@@ -95,7 +95,10 @@ namespace UnityEngine
 			{
 				component._awoken = true;
 				EngineLoop.Send(component, "Awake");
-				EngineLoop.Send(component, "OnEnable");
+				if (!component._destroyed)
+				{
+					EngineLoop.Send(component, "OnEnable");
+				}
 			}
 			return component;
 		}
