@@ -1,15 +1,13 @@
-// Stand-in for the game engine: a box in space.
+// Stand-in for the game engine: a box in space; only its centre is kept.
 namespace UnityEngine
 {
 	public struct Bounds
 	{
 		public Vector3 center;
-		public Vector3 size;
 
-		public Bounds(Vector3 center, Vector3 size)
+		public Bounds(Vector3 center)
 		{
 			this.center = center;
-			this.size = size;
 		}
 	}
 }

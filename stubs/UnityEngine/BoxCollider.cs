@@ -3,11 +3,9 @@ namespace UnityEngine
 {
 	public class BoxCollider : Collider
 	{
-		public Vector3 size = Vector3.one;
-
 		public Bounds bounds
 		{
-			get { return new Bounds(transform.position, size); }
+			get { return new Bounds(transform.position); }
 		}
 	}
 }
