@@ -5,6 +5,7 @@ using System.Reflection;
 using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 /// <summary>
 /// Does the engine player's part: loads the first scene, then takes typed commands that run frames
@@ -84,7 +85,8 @@ public static class Program
 	}
 
 	/// <summary>
-	/// The active scene, then each object whose name begins with the prefix, indented under its parent.
+	/// The active scene, then each object whose name begins with the prefix, indented under its parent,
+	/// with its text, colour, group alpha and sound where it has them.
 	/// </summary>
 	static string Show(string prefix)
 	{
@@ -97,10 +99,16 @@ public static class Program
 			{
 				depth++;
 			}
-			string label = t.GetComponent<TextMeshProUGUI>()?.text;
+			TextMeshProUGUI label = t.GetComponent<TextMeshProUGUI>();
+			Color? colour = t.GetComponent<Image>()?.color ?? label?.color;
+			CanvasGroup group = t.GetComponent<CanvasGroup>();
+			AudioSource audio = t.GetComponent<AudioSource>();
 			text += "\n" + new string(' ', depth * 2) + t.name + (t.gameObject.activeSelf ? " on" : " off")
 				+ (t.gameObject.activeInHierarchy ? "" : " (hidden)") + " at " + t.position + " rotation " + t.rotation.eulerAngles
-				+ (label == null ? "" : " \"" + label + "\"");
+				+ (label == null ? "" : " \"" + label.text + "\"")
+				+ (colour == null ? "" : string.Format(CultureInfo.InvariantCulture, " colour ({0:0.##}, {1:0.##}, {2:0.##}, {3:0.##})", colour.Value.r, colour.Value.g, colour.Value.b, colour.Value.a))
+				+ (group == null ? "" : " alpha " + group.alpha.ToString("0.##", CultureInfo.InvariantCulture))
+				+ (audio == null ? "" : " sound " + (audio.clip == null ? "none" : audio.clip.name) + (audio.isPlaying ? " playing" : " stopped"));
 		}
 		return text;
 	}

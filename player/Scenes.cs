@@ -15,7 +15,8 @@ using UnityEngine.Video;
 public static class Scenes
 {
 	/// placeholders that their scene shows only later
-	private static readonly string[] Hidden = { "GameOverScreen", "DonateScreen", "MenuExpanded", "iconUnlock", "tutorialTile", "tutorialPanel", "tutorialPanelInteractive" };
+	private static readonly string[] Hidden = { "GameOverScreen", "DonateScreen", "MenuExpanded", "iconUnlock", "tutorialTile", "tutorialPanel", "tutorialPanelInteractive",
+		"bonusMission1CompleteFrame", "bonusMission2CompleteFrame", "bonusMission3CompleteFrame", "successDiamonds1", "successDiamonds2", "successDiamonds3" };
 	private static readonly List<GameObject> _roots = new List<GameObject>();
 	private static GameObject _prefabs;
 
@@ -123,6 +124,7 @@ public static class Scenes
 	{
 		GameObject tile = Solid(_prefabs, name);
 		tile.AddComponent<GameTile>();
+		tile.AddComponent<OutOfBoundsRecycle>();
 		Solid(tile, "Diamond").AddComponent<Diamond>();
 		Solid(tile, "OrganBox").AddComponent<InventoryItem>();
 		Solid(tile, "DropZone").AddComponent<DropZone>();

@@ -240,7 +240,11 @@ public class GameplayTests : GameTest
 		Run("frames 5");
 		Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<GameTile>().Length);
 		Run("touch Diamond " + Find<LaneFlyerZ>().name);
-		first.gameObject.SetActive(false);
+		Run("move " + first.name + " -40 0 0");
+		Run("frames 1");
+		Assert.False(first.gameObject.activeSelf);
+		Run("move " + first.name + " 20 0 0");
+		Assert.Equal(new Vector3(20, 0, 0), second.transform.position);
 		Run("call GuiGameLL HideBonusMissions");
 		Run("frames 1");
 		Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<GameTile>(true).Count(t => t.transform.parent == null));
