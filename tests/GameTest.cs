@@ -33,12 +33,21 @@ public abstract class GameTest
 		DataManager.totalDiamonds = 0;
 		DataManager.highScore = 0;
 		SignOut();
+		SafeArea(new Rect(0, 0, 1080, 1920));
 		((Dictionary<string, long>)typeof(GameServices).GetField("_bestScores", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
 	}
 
 	protected static void SignOut()
 	{
 		typeof(GameServices).GetField("_signedIn", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+	}
+
+	/// <summary>
+	/// The screen's safe area, as a phone with a notch and a home indicator gives it.
+	/// </summary>
+	protected static void SafeArea(Rect area)
+	{
+		typeof(Screen).GetField("_safeArea", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, area);
 	}
 
 	protected static string Run(string command)

@@ -36,6 +36,7 @@ public class GameplayTests : GameTest
 	public void GameStartsWithTheSelectedAircraftAnOrganSetAndItsPortrait()
 	{
 		DataManager.selectedCharacter = new Character { characterType = CharacterType.Blimp };
+		SafeArea(new Rect(0, 34, 1080, 1842));
 		Run("load GameZ");
 		Run("frames 1");
 		Assert.Equal(CharacterType.Blimp, Find<LevelManagerLL>().CurrentPlayableCharacters.Single().GetComponent<Character>().characterType);
@@ -48,6 +49,7 @@ public class GameplayTests : GameTest
 		Assert.Equal(CurrentSet().OrderBy(t => t), buttons.Where(b => b.Value.activeSelf).Select(b => b.Key).OrderBy(t => t));
 		Assert.Equal(CurrentSet()[0], GameManagerLL.Instance.selectedInventoryType);
 		Assert.All(Enum.GetValues<InventoryType>(), type => Assert.Equal(1, Count(type)));
+		Assert.Equal(-64f, gui.HUD.anchoredPosition.y);
 		Run("frames 125");
 		Assert.Equal(new[] { "PortraitBlimp" }, CharacterPortraits.Instance.characters.Where(c => c.gameObject.activeInHierarchy).Select(c => c.gameObject.name));
 	}
@@ -119,13 +121,20 @@ public class GameplayTests : GameTest
 	public void LaneFlyerMovesBetweenLanesWithItsCoroutine()
 	{
 		LaneFlyer flyer = new GameObject("Flyer").AddComponent<LaneFlyer>();
+		LaneFlyer carried = new GameObject("Carried").AddComponent<LaneFlyer>();
+		carried.transform.parent = new GameObject("Carrier").transform;
+		carried.transform.parent.position = new Vector3(0, 0, 1.1f);
+		carried.transform.localPosition = new Vector3(0, 0, 1);
 		flyer.LeftStart();
 		flyer.LeftStart();
+		carried.RightStart();
 		Run("frames 70");
 		Assert.Equal(new Vector3(0, 0, 3), flyer.transform.position);
 		flyer.LeftStart();
+		carried.LeftStart();
 		Run("frames 70");
 		Assert.Equal(new Vector3(0, 0, 3), flyer.transform.position);
+		Assert.Equal(2.1, carried.transform.position.z, 5);
 		flyer.RightStart();
 		Run("frames 70");
 		flyer.RightStart();
@@ -199,6 +208,9 @@ public class GameplayTests : GameTest
 		Assert.Equal(2, Count(organ.inventoryType));
 		Assert.Equal(1, game.GiftsCollected);
 		Assert.False(organ.gameObject.activeSelf);
+		Assert.NotNull(Named("inventoryPlus(Clone)"));
+		RunUntil(Time.time + 2.1f);
+		Assert.Null(Named("inventoryPlus(Clone)"));
 	}
 
 	[Fact]

@@ -27,6 +27,7 @@ public class HomeTests : GameTest
 		PlayerPrefs.SetFloat(SaveManager.keyHighScore, 1234);
 		PlayerPrefs.SetInt(SaveManager.keyTotalDiamonds, 60);
 		DataManager.isAudioMuted = true;
+		SafeArea(new Rect(0, 34, 1080, 1842));
 		Run("load Home");
 		Run("frames 1");
 		HomeScreen home = Find<HomeScreen>();
@@ -37,6 +38,7 @@ public class HomeTests : GameTest
 		Assert.Equal("2/9", home.numUnlockedTMP.text);
 		Assert.False(home.bgMusic.isPlaying);
 		Assert.True(home.ButtonAudioOff.activeSelf);
+		Assert.Equal(-64f, home.HUD.anchoredPosition.y);
 	}
 
 	[Fact]

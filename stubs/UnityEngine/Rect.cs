@@ -16,6 +16,11 @@ namespace UnityEngine
 			this.height = height;
 		}
 
+		public float yMax
+		{
+			get { return y + height; }
+		}
+
 		public override string ToString()
 		{
 			return string.Format("(x:{0}, y:{1}, width:{2}, height:{3})", x, y, width, height);

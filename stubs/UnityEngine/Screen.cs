@@ -3,12 +3,19 @@ namespace UnityEngine
 {
 	public static class Screen
 	{
+		private static Rect _safeArea = new Rect(0, 0, 1080, 1920);
+
+		public static int height
+		{
+			get { return 1920; }
+		}
+
 		/// <summary>
-		/// The whole screen: this screen has no inset.
+		/// The part of the screen clear of insets, from its bottom left: the whole screen here.
 		/// </summary>
 		public static Rect safeArea
 		{
-			get { return new Rect(0, 0, 1080, 1920); }
+			get { return _safeArea; }
 		}
 	}
 }

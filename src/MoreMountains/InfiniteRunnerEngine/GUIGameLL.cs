@@ -132,12 +132,12 @@ namespace MoreMountains.InfiniteRunnerEngine
         public void CheckScreenSafeArea()
         {
             Debug.Log("Screen safe area: " + Screen.safeArea);
-            if (Screen.safeArea.y != 0)
+            if (Screen.height - Screen.safeArea.yMax != 0)
             {
-                // The HUD is pushed down by the safe-area offset plus a 20 px margin. For example,
-                // y = 44 gives an anchored y of -64. When the offset is 0, the HUD keeps its
-                // authored position.
-                HUD.anchoredPosition = new Vector2(0, -Screen.safeArea.y - 20);
+                // The HUD is pushed down by the top inset (the screen's height above the safe area)
+                // plus a 20 px margin. For example, an inset of 44 gives an anchored y of -64. When
+                // the inset is 0, the HUD keeps its authored position.
+                HUD.anchoredPosition = new Vector2(0, -(Screen.height - Screen.safeArea.yMax) - 20);
             }
         }
 
@@ -567,8 +567,8 @@ namespace MoreMountains.InfiniteRunnerEngine
             float startY = inventoryPlus.rectTransform.position.y;
             Debug.Log("StartY: " + startY);
 
-            // Fades the object's opacity down over time
-            fltxt.DOFade(0f, flyingTextFadeTime);
+            // Fades the object's opacity down over time, then removes the copy
+            fltxt.DOFade(0f, flyingTextFadeTime).OnComplete(() => Destroy(fltxt.gameObject));
 
             // Scales the object up while it fades
             fltxt.DOScale(3f, flyingTextFadeTime);

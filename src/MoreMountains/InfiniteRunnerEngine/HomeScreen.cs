@@ -105,11 +105,11 @@ namespace MoreMountains.InfiniteRunnerEngine
 		public void CheckScreenSafeArea()
 		{
 			Debug.Log("Screen safe area: " + Screen.safeArea);
-			// Moves the HUD down by the inset plus 20. A safeArea.y of 44 gives an anchored y of
-			// -64.
-			if (Screen.safeArea.y != 0)
+			// Moves the HUD down by the top inset (the screen's height above the safe area) plus 20.
+			// An inset of 44 gives an anchored y of -64.
+			if (Screen.height - Screen.safeArea.yMax != 0)
 			{
-				HUD.anchoredPosition = new Vector2(0, -Screen.safeArea.y - 20);
+				HUD.anchoredPosition = new Vector2(0, -(Screen.height - Screen.safeArea.yMax) - 20);
 			}
 		}			
 		

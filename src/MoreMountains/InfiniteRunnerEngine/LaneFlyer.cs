@@ -94,11 +94,11 @@ namespace MoreMountains.InfiniteRunnerEngine
 			Vector3 initialPosition = transform.position;
 			_isMoving=true;
 
-			// Lerp clamps t at 1, so the position ends exactly on the destination and the loop
-			// stops. movementDuration is in seconds: with 1 at 60 fps, the move takes about 60
-			// frames.
+			// Lerp clamps t at 1, so the position ends on the destination, and the loop stops once
+			// the time is up even where the position read back differs from it by rounding.
+			// movementDuration is in seconds: with 1 at 60 fps, the move takes about 60 frames.
 			float sqrRemainingDistance = (transform.position - destination).sqrMagnitude;
-			while (sqrRemainingDistance > float.Epsilon)
+			while (sqrRemainingDistance > float.Epsilon && elapsedTime <= movementDuration)
 			{
 				elapsedTime += Time.deltaTime;
 				transform.position = Vector3.Lerp (initialPosition, destination, elapsedTime / movementDuration);

@@ -25,6 +25,9 @@ namespace MoreMountains.InfiniteRunnerEngine
         public int HoursFlownNum;
         public int SaveLivesNum;
 
+        // The diamonds granted for missions met, which a diamond target does not count.
+        private int bonusDiamonds;
+
         // Start is called before the first frame update
         void Start()
         {
@@ -147,7 +150,7 @@ namespace MoreMountains.InfiniteRunnerEngine
                     break;
                 
                 case MissionType.CollectDiamonds: 
-                    if (Singleton<GameManagerLL>.Instance.Diamonds >= CollectDiamondsNum)
+                    if (Singleton<GameManagerLL>.Instance.Diamonds - bonusDiamonds >= CollectDiamondsNum)
                     {
                         success = true;
                     }
@@ -174,6 +177,7 @@ namespace MoreMountains.InfiniteRunnerEngine
             {
                 // Each successful mission grants 5 diamonds as a side effect of the check.
                 Singleton<GameManagerLL>.Instance.AddDiamonds(5);
+                bonusDiamonds += 5;
             }
             return success;
         }
