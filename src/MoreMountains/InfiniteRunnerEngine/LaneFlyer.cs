@@ -115,7 +115,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 			// character object is then destroyed.
 			if (Explosion != null)
 			{
-				GameObject newEx = (GameObject)Instantiate(Explosion);
+				GameObject newEx = Instantiate(Explosion);
 				newEx.transform.position = transform.GetComponent<BoxCollider>().bounds.center;
 			}
 			Destroy(this.gameObject);

@@ -24,7 +24,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 				PlayableCharacter newPlayableCharacter = Instantiate
 					(PersistentSingleton<CharacterSelectorManager>.Instance.StoredCharacter, 
 						StartingPosition.transform.position, 
-						StartingPosition.transform.rotation) as PlayableCharacter;
+						StartingPosition.transform.rotation);
 				newPlayableCharacter.name = PersistentSingleton<CharacterSelectorManager>.Instance.StoredCharacter.name;
 				newPlayableCharacter.SetInitialPosition(newPlayableCharacter.transform.position);
 
@@ -51,7 +51,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 					if (thisCharacter.characterType == GameManagerLL.Instance.currentCharacterType)
 					{
 						// we instantiate our player
-						PlayableCharacter newPlayableCharacter = Instantiate(PlayableCharacters[i]) as PlayableCharacter;
+						PlayableCharacter newPlayableCharacter = Instantiate(PlayableCharacters[i]);
 						newPlayableCharacter.transform.position = new Vector3(StartingPosition.transform.position.x, StartingPosition.transform.position.y, StartingPosition.transform.position.z);
 						newPlayableCharacter.SetInitialPosition (newPlayableCharacter.transform.position);
 
