@@ -21,22 +21,22 @@ namespace MoreMountains.InfiniteRunnerEngine
 			// first thing, refresh our signs
 			RefreshSigns();
 
-			int min = 0;
+			int random = 0;
 
 			// Set 1 picks 0 to 2 and set 2 picks 3 to 5, since the upper bound of the integer
 			// Random.Range is exclusive.
 			if (Singleton<GameManagerLL>.Instance.CurrentOrganSet == 1)
 			{
-				min = Random.Range(0, 3);
+				random = Random.Range(0, 3);
 			}
 
 			if (Singleton<GameManagerLL>.Instance.CurrentOrganSet == 2)
 			{
-				min = Random.Range(3, 6);
+				random = Random.Range(3, 6);
 			}
 
-			// Any other set value leaves min at 0, which gives Lungs.
-			switch (min)
+			// Any other set value leaves random at 0, which gives Lungs.
+			switch (random)
 			{
 				case 0:
 					inventoryType = InventoryType.Lungs;

@@ -288,10 +288,10 @@ namespace MoreMountains.InfiniteRunnerEngine
 		{
 			if (Explosion != null)
 			{
-				GameObject center = (GameObject)Instantiate (Explosion);
+				GameObject explosion = Instantiate (Explosion);
 				// The explosion is centred on the collider bounds rather than the pivot. The
 				// object needs a BoxCollider whenever Explosion is set.
-				center.transform.position =  transform.GetComponent<BoxCollider>().bounds.center;
+				explosion.transform.position =  transform.GetComponent<BoxCollider>().bounds.center;
 			}
 			// The whole character object is destroyed, not only this component.
 			Destroy (this.gameObject);
